@@ -9,7 +9,7 @@ namespace IWshRuntimeLibrary
 	[System.Reflection.DefaultMember("FullName")]
 	[System.Runtime.InteropServices.Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
 	[System.Runtime.InteropServices.TypeIdentifier]
-	public interface IWshShortcut
+	public partial interface IWshShortcut
 	{
 		string Description
 		{

@@ -92,6 +92,7 @@ namespace ToolBox
             this.btnLogin.Size = new System.Drawing.Size(180, 28);
             this.btnLogin.TabIndex = 6;
             this.btnLogin.Text = "登录";
+            this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
             // 
             // lblMessage
             // 

@@ -1,4 +1,7 @@
+using System;
 using System.Windows.Forms;
+using ToolBox.Common;
+using ToolBox.LoginService;
 
 namespace ToolBox
 {
@@ -20,6 +23,35 @@ namespace ToolBox
         {
             InitializeComponent();
             this.isLogout = isLogout;
+        }
+
+        private void btnLogin_Click(object sender, EventArgs e)
+        {
+            Login();
+        }
+
+        /// <summary>
+        /// 登录:账号和加密后的密码交给登录服务,服务返回用户ID,0为登录失败
+        /// </summary>
+        private void Login()
+        {
+            string username = txtUserName.Text;
+            string password = txtPassword.Text;
+            if (string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password))
+            {
+                lblMessage.Text = "请输入账号和密码";
+                return;
+            }
+            LoginServiceSoapClient client = new LoginServiceSoapClient();
+            int uid = client.Login(username, SecurityData.RSAEncrypt(password));
+            if (uid == 0)
+            {
+                lblMessage.Text = "账号或密码错误";
+                return;
+            }
+            User.uid = uid;
+            User.Wangwnag = username;
+            lblMessage.Text = "登录成功，当前用户：" + username;
         }
     }
 }

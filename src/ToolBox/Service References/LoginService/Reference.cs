@@ -11,6 +11,9 @@ namespace ToolBox.LoginService {
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://tempuri.org/", ConfigurationName="LoginService.LoginServiceSoap")]
     public interface LoginServiceSoap {
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/Login", ReplyAction="*")]
+        int Login(string username, string password);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ErrorLog", ReplyAction="*")]
         void ErrorLog(string softName, string info, string osinfo);
     }
@@ -19,6 +22,10 @@ namespace ToolBox.LoginService {
     public partial class LoginServiceSoapClient : System.ServiceModel.ClientBase<ToolBox.LoginService.LoginServiceSoap>, ToolBox.LoginService.LoginServiceSoap {
         
         public LoginServiceSoapClient() {
+        }
+        
+        public int Login(string username, string password) {
+            return base.Channel.Login(username, password);
         }
         
         public void ErrorLog(string softName, string info, string osinfo) {

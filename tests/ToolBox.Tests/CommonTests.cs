@@ -27,6 +27,12 @@ namespace ToolBox.Tests
         }
 
         [Fact]
+        public void RsaDecryptGivesBackWhatRsaEncryptMade()
+        {
+            Assert.Equal("密码Abc123", SecurityData.RSADecrypt(SecurityData.RSAEncrypt("密码Abc123")));
+        }
+
+        [Fact]
         public void GetImageLoadsSchemelessUrlAndGivesNullWhenNothingListens()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Windows.Forms;
+using LoginService;
 using System.Threading;
 using Xunit;
 
@@ -13,6 +16,27 @@ namespace ToolBox.Tests
             LoginForm form = WinForms.StartMain(out main);
             form.Invoke(new Action(form.Close));
             Assert.True(main.Join(10000));
+        }
+
+        [Fact]
+        public void ThreadExceptionIsReportedToServiceAndQuietWithoutIt()
+        {
+            File.Delete(LoginServiceStub.LogFile);
+            Thread main;
+            LoginForm form;
+            using (new LoginServiceStub())
+            {
+                form = WinForms.StartMain(out main);
+                form.Invoke(new Action(() => Application.OnThreadException(new Exception("测试崩溃"))));
+            }
+            string log = File.ReadAllText(LoginServiceStub.LogFile);
+            Assert.Contains("将军令" + typeof(LoginForm).Assembly.GetName().Version, log);
+            Assert.Contains("测试崩溃", log);
+            Assert.Contains("操作系统:", log);
+            form.Invoke(new Action(() => Application.OnThreadException(new Exception("无服务"))));
+            form.Invoke(new Action(form.Close));
+            Assert.True(main.Join(10000));
+            Assert.DoesNotContain("无服务", File.ReadAllText(LoginServiceStub.LogFile));
         }
     }
 }

@@ -32,5 +32,54 @@ namespace ToolBox.Tests
             }
             throw new TimeoutException("登录窗体没有打开");
         }
+
+        /// <summary>
+        /// 在STA线程上新建并显示登录窗体,对它运行action后关闭
+        /// </summary>
+        public static void WithLoginForm(bool isLogout, Action<LoginForm> action)
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    using (LoginForm form = new LoginForm(isLogout))
+                    {
+                        form.Show();
+                        action(form);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new Exception(error.Message, error);
+            }
+        }
+
+        /// <summary>
+        /// 按名称取窗体上的控件
+        /// </summary>
+        public static T Get<T>(this LoginForm form, string name) where T : Control
+        {
+            return (T)form.Controls[name];
+        }
+
+        /// <summary>
+        /// 填写账号密码并点击登录,返回窗体上的提示
+        /// </summary>
+        public static string Login(this LoginForm form, string username, string password)
+        {
+            form.Get<TextBox>("txtUserName").Text = username;
+            form.Get<TextBox>("txtPassword").Text = password;
+            form.Get<Button>("btnLogin").PerformClick();
+            return form.Get<Label>("lblMessage").Text;
+        }
     }
 }

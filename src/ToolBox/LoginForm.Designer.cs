@@ -84,6 +84,7 @@ namespace ToolBox
             this.chkAutoLogin.Name = "chkAutoLogin";
             this.chkAutoLogin.TabIndex = 5;
             this.chkAutoLogin.Text = "自动登录";
+            this.chkAutoLogin.CheckedChanged += new System.EventHandler(this.chkAutoLogin_CheckedChanged);
             // 
             // btnLogin
             // 
@@ -119,6 +120,7 @@ namespace ToolBox
             this.Name = "LoginForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "登录";
+            this.Load += new System.EventHandler(this.LoginForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ToolBox.Common;
 using ToolBox.LoginService;
@@ -15,6 +16,8 @@ namespace ToolBox
         /// </summary>
         private bool isLogout;
 
+        private LoginDb loginDb = new LoginDb();
+
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -23,6 +26,31 @@ namespace ToolBox
         {
             InitializeComponent();
             this.isLogout = isLogout;
+        }
+
+        /// <summary>
+        /// 读取记住的账号,设置了自动登录且不是注销后打开时直接登录
+        /// </summary>
+        private void LoginForm_Load(object sender, EventArgs e)
+        {
+            Dictionary<string, string> dct = loginDb.CheckDBLogin();
+            if (dct == null)
+            {
+                return;
+            }
+            txtUserName.Text = dct["username"];
+            txtPassword.Text = dct["password"];
+            chkRemember.Checked = true;
+            chkAutoLogin.Checked = dct["autologin"] == "1";
+            if (chkAutoLogin.Checked && !isLogout)
+            {
+                Login();
+            }
+        }
+
+        private void chkAutoLogin_CheckedChanged(object sender, EventArgs e)
+        {
+            loginDb.UpdateStatus(chkAutoLogin.Checked);
         }
 
         private void btnLogin_Click(object sender, EventArgs e)
@@ -51,6 +79,14 @@ namespace ToolBox
             }
             User.uid = uid;
             User.Wangwnag = username;
+            if (chkRemember.Checked)
+            {
+                loginDb.SavePassword(username, password, chkAutoLogin.Checked);
+            }
+            else
+            {
+                loginDb.CancelSave();
+            }
             lblMessage.Text = "登录成功，当前用户：" + username;
         }
     }

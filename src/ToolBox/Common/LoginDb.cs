@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Data.SQLite;
 
 namespace ToolBox.Common
@@ -12,7 +13,7 @@ namespace ToolBox.Common
     {
         internal SQLiteDBHelper GetSQLiteDBHelper()
         {
-            return new SQLiteDBHelper(AppDomain.CurrentDomain.BaseDirectory + "lib\\DB.mdb");
+            return new SQLiteDBHelper(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lib", "DB.mdb"));
         }
         /// <summary>
         /// 获取缓存账号信息
@@ -30,7 +31,7 @@ namespace ToolBox.Common
                 bool auto = Convert.ToBoolean(dt.Rows[0]["autologin"]);
                 string dtime = dt.Rows[0]["dtime"].ToString();
                 dct["username"] = user;
-                dct["password"] = pwd;
+                dct["password"] = AESEncryption.DecryptDES(pwd, user + dtime);
                 dct["autologin"] = auto ? "1" : "0";
                 return dct;
             }
@@ -65,7 +66,7 @@ namespace ToolBox.Common
             int result = sqlite.ExecuteNonQuery("insert into LoginInfo(username,password,autologin,dtime) " +
                                "values(@username,@password,@autologin,@dtime)", new SQLiteParameter[]{
                 new SQLiteParameter("@username",username),
-                new SQLiteParameter("@password",AESEncryption.DecryptDES(password,username+dtime)),
+                new SQLiteParameter("@password",AESEncryption.EncryptDES(password,username+dtime)),
                 new SQLiteParameter("@autologin",autologin),
                 new SQLiteParameter("@dtime",dtime)
             });

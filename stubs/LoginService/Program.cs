@@ -8,57 +8,37 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel.Configuration;
 using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 using ToolBox.Common;
 
 namespace LoginService
 {
-    /// <summary>
-    /// 登录服务替身,创建后即开始监听,Dispose 后停止
-    /// </summary>
-    public class LoginServiceStub : IDisposable
+    static class Program
     {
         /// <summary>
         /// 账号文件,每行:uid,账号,密码
         /// </summary>
-        public static readonly string AccountsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt");
+        private static readonly string AccountsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.txt");
 
         /// <summary>
         /// 错误日志文件
         /// </summary>
-        public static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
+        private static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
 
         private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly XNamespace Tempuri = "http://tempuri.org/";
-        private readonly HttpListener listener = new HttpListener();
 
-        public LoginServiceStub()
+        static void Main()
         {
             ClientSection client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
-            listener.Prefixes.Add(client.Endpoints[0].Address.GetLeftPart(UriPartial.Authority) + "/");
+            string prefix = client.Endpoints[0].Address.GetLeftPart(UriPartial.Authority) + "/";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
             listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-        }
-
-        private void Serve()
-        {
+            Console.WriteLine("登录服务替身已启动:" + prefix);
             while (true)
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return; //已停止
-                }
+                HttpListenerContext context = listener.GetContext();
                 try
                 {
                     Answer(context);
@@ -75,7 +55,7 @@ namespace LoginService
         /// <summary>
         /// 读取 SOAP 请求,调用同名方法,写回 方法名Response/方法名Result
         /// </summary>
-        private void Answer(HttpListenerContext context)
+        private static void Answer(HttpListenerContext context)
         {
             XElement call = XDocument.Load(context.Request.InputStream).Descendants(Soap + "Body").Elements().First();
             Func<string, string> arg = name => call.Elements().First(e => e.Name.LocalName == name).Value;
@@ -95,6 +75,7 @@ namespace LoginService
             }
             byte[] body = Encoding.UTF8.GetBytes(new XElement(Soap + "Envelope", new XElement(Soap + "Body", response)).ToString());
             context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);
         }
 
@@ -120,16 +101,6 @@ namespace LoginService
             string report = DateTime.Now + " " + softName + "\r\n" + info + "\r\n" + osinfo + "\r\n";
             File.AppendAllText(LogFile, report);
             Console.WriteLine(report);
-        }
-    }
-
-    static class Program
-    {
-        static void Main()
-        {
-            new LoginServiceStub();
-            Console.WriteLine("登录服务替身已启动");
-            Thread.Sleep(Timeout.Infinite);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,6 +10,35 @@ using Xunit;
 
 namespace ToolBox.Tests
 {
+    /// <summary>
+    /// 在另一个进程中运行登录服务替身,Dispose 时结束它
+    /// </summary>
+    internal class LoginServiceProcess : IDisposable
+    {
+        /// <summary>
+        /// 替身的错误日志文件
+        /// </summary>
+        public static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErrorLog.txt");
+
+        private readonly Process process;
+
+        public LoginServiceProcess()
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "LoginService.exe");
+            start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            process = Process.Start(start);
+            process.StandardOutput.ReadLine(); //已启动
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+
     /// <summary>
     /// 在STA线程上运行程序和窗体
     /// </summary>
@@ -38,6 +69,8 @@ namespace ToolBox.Tests
         /// </summary>
         public static void WithLoginForm(bool isLogout, Action<LoginForm> action)
         {
+            // 与 Program.Main 一样,SOAP 请求不等待 100-Continue
+            System.Net.ServicePointManager.Expect100Continue = false;
             Exception error = null;
             Thread thread = new Thread(() =>
             {

@@ -24,12 +24,13 @@ namespace ToolBox.LoginService {
         public LoginServiceSoapClient() {
         }
         
+        // 在线程池线程上调用:Mono 的 WCF 在带 WinForms 同步上下文的界面线程上同步调用时,偶尔要等到超时才返回。
         public int Login(string username, string password) {
-            return base.Channel.Login(username, password);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.Login(username, password)).GetAwaiter().GetResult();
         }
         
         public void ErrorLog(string softName, string info, string osinfo) {
-            base.Channel.ErrorLog(softName, info, osinfo);
+            System.Threading.Tasks.Task.Run(() => this.Channel.ErrorLog(softName, info, osinfo)).GetAwaiter().GetResult();
         }
     }
 }

@@ -149,6 +149,7 @@ namespace ToolBox
                 string osinfo = "操作系统:" + Environment.OSVersion.VersionString + "; X:" + Detect32or64();
                 LoginServiceSoapClient client = new LoginServiceSoapClient();
                 client.ErrorLog("将军令" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(), info, osinfo);
+                client.Close();
             }
             catch
             {

@@ -31,7 +31,10 @@ namespace ToolBox.DownUnit
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        return new Bitmap(stream);
+                        //Bitmap要求流在其生命周期内保持打开,故复制到不释放的内存流
+                        MemoryStream memoryStream = new MemoryStream();
+                        stream.CopyTo(memoryStream);
+                        return new Bitmap(memoryStream);
                     }
                 }
             }

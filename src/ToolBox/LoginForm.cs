@@ -78,7 +78,7 @@ namespace ToolBox
                 return;
             }
             User.uid = uid;
-            User.Wangwnag = username;
+            User.Wangwang = username;
             if (chkRemember.Checked)
             {
                 loginDb.SavePassword(username, password, chkAutoLogin.Checked);

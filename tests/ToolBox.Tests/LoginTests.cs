@@ -21,19 +21,19 @@ namespace ToolBox.Tests
         public void RightPasswordLogsInAndWrongOneIsRefused()
         {
             User.uid = 0;
-            User.Wangwnag = null;
+            User.Wangwang = null;
             using (new LoginServiceProcess())
             {
                 WinForms.WithLoginForm(false, form =>
                 {
                     Assert.Equal("账号或密码错误", form.Login("测试用户", "123456"));
                     Assert.Equal(0, User.uid);
-                    Assert.Null(User.Wangwnag);
+                    Assert.Null(User.Wangwang);
                     Assert.Contains("测试用户", form.Login("测试用户", "654321"));
                 });
             }
             Assert.Equal(1002, User.uid);
-            Assert.Equal("测试用户", User.Wangwnag);
+            Assert.Equal("测试用户", User.Wangwang);
         }
 
         [Fact]

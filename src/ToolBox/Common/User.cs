@@ -10,6 +10,6 @@ namespace ToolBox.Common
         /// <summary>
         /// 旺旺名
         /// </summary>
-        public static string Wangwnag { get; set; }
+        public static string Wangwang { get; set; }
     }
 }

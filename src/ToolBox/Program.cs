@@ -64,7 +64,7 @@ namespace ToolBox
             }
         }
         #region 删除桌面快捷键
-        static void btnDeleteShotCut_Click()
+        static void DeleteShortcut()
         {
             try
             {
